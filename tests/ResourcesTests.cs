@@ -27,12 +27,13 @@ namespace PROG7311_POE_PART_1.Tests {
         
         [Fact]
         public void ALookupInAnotherCultureFallsBackToTheNeutralResources() {
+            CultureInfo before = Resources.Culture;
             try {
                 Resources.Culture = new CultureInfo("fr-FR");
                 Assert.NotNull(Resources.bookRed);
             }
             finally {
-                Resources.Culture = null;
+                Resources.Culture = before;
             }
         }
         
