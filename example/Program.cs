@@ -13,12 +13,11 @@ namespace PROG7311_POE_PART_1 {
             foreach (string name in args) {
                 PropertyInfo property = typeof(Resources).GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic);
                 object value = property == null ? null : property.GetValue(null);
-                if (value is Bitmap) {
-                    Bitmap picture = (Bitmap)value;
+                if (value is Bitmap picture) {
                     Console.WriteLine("{0}: picture {1}x{2}", name, picture.Width, picture.Height);
                 }
-                else if (value is Stream) {
-                    Console.WriteLine("{0}: sound of {1} bytes", name, ((Stream)value).Length);
+                else if (value is Stream sound) {
+                    Console.WriteLine("{0}: sound of {1} bytes", name, sound.Length);
                 }
                 else {
                     Console.WriteLine("{0}: Resources has no resource of that name", name);
